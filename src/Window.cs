@@ -188,13 +188,12 @@ namespace cylaria.Core
 		#region GetSetting
 		private Hashtable settings = null;
 		/// <summary>
-		/// Settings are loaded on the first call and kept for the life of this part. The query uses
-		/// the stored ID as it stands, without the query string fallback that WindowID applies.
+		/// Settings are loaded on the first call and kept for the life of this part.
 		/// </summary>
 		public string GetSetting(string name)
 		{
 			if(settings == null)
-				settings = SettingController.GetSettingHashTable(_windowID);
+				settings = SettingController.GetSettingHashTable(WindowID);
 
 			// An unknown name gives an empty string, never null.
 			if(settings.ContainsKey(name))
