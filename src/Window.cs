@@ -120,7 +120,7 @@ namespace cylaria.Core
 		{
 			System.Web.UI.WebControls.Menu menuRoot = new System.Web.UI.WebControls.Menu();
 			menuRoot.Orientation = Orientation.Horizontal;
-			menuRoot.DynamicMenuStyle.BackColor = System.Drawing.Color.FromName("CAD5EA");
+			menuRoot.DynamicMenuStyle.BackColor = System.Drawing.ColorTranslator.FromHtml("#CAD5EA");
 			menuRoot.DynamicMenuStyle.HorizontalPadding = Unit.Pixel(1);
 			menuRoot.DynamicMenuStyle.BorderStyle = BorderStyle.Solid;
 			menuRoot.DynamicMenuStyle.BorderWidth = Unit.Pixel(1);
