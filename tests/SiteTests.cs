@@ -63,31 +63,17 @@ namespace cylaria.Core.Tests
 
 			Get("/window/0.aspx",out status);
 			Assert.Equal(HttpStatusCode.NotFound,status);
-		}
-
-		[Fact]
-		public void PartReadsSettingsOfQueryStringID()
-		{
-			WindowInfo win = new WindowInfo();
-			win.PanelSide = "Left";
-			win.Title = "Forecast";
-			win.FramePath = "";
-			WindowController controller = new WindowController();
-			controller.Insert(win);
-			int id = controller.GetLastestWindowID();
-			DataFactory.Execute("INSERT INTO SYS_WindowSetting (WindowID, Name, Value) VALUES (@WindowID, 'text', 'Rain')",new DataParameter("@WindowID",id));
 
 			// a page that holds the part itself, so the part reads a setting before anything reads its WindowID
-			string page = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"../../../../web/part.aspx");
-			File.WriteAllText(page,"<%@ Page Language=\"C#\" %>\n<%@ Register TagPrefix=\"p\" TagName=\"Html\" Src=\"~/Parts/Html.ascx\" %>\n<p:Html runat=\"server\" />");
+			string part = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"../../../../web/part.aspx");
+			File.WriteAllText(part,"<%@ Page Language=\"C#\" %>\n<%@ Register TagPrefix=\"p\" TagName=\"Html\" Src=\"~/Parts/Html.ascx\" %>\n<p:Html runat=\"server\" />");
 			try
 			{
-				HttpStatusCode status;
-				Assert.Contains("<h3></h3>Rain</div>",Get("/part.aspx?ID="+id,out status));
+				Assert.Contains("<h3></h3>Sunny</div>",Get("/part.aspx?ID="+id,out status));
 			}
 			finally
 			{
-				File.Delete(page);
+				File.Delete(part);
 			}
 		}
 	}
