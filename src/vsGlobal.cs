@@ -57,7 +57,7 @@ namespace cylaria.Core
 		{
 			try{
 				vsRewrite rw = new vsRewrite();
-                rw.rewirteURL(Context.ApplicationInstance);
+                rw.rewriteURL(Context.ApplicationInstance);
 			}
 			catch(Exception ex){
 				Response.Write(ex.Message);

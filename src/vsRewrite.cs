@@ -12,7 +12,7 @@ namespace cylaria.Core
 	{
 		private static Regex friendlyUrl = new Regex(@"^(~/.+?)/(\d+)(/([^/]+))?\.aspx$",RegexOptions.IgnoreCase);
 
-		public void rewirteURL(HttpApplication app)
+		public void rewriteURL(HttpApplication app)
 		{
 			HttpRequest request = app.Context.Request;
 			Match m = friendlyUrl.Match(request.AppRelativeCurrentExecutionFilePath);
