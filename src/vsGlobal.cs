@@ -42,7 +42,7 @@ namespace cylaria.Core
 				if(HttpContext.Current.Request.QueryString["CTU"]!=null)
 					HttpContext.Current.Application["TrackUrl"]=null;
 
-				string TrackUrl = getTrackUrl();
+				getTrackUrl();
 			}
 			catch(Exception ex){
 				Response.Write(ex.Message);
